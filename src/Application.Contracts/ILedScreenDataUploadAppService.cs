@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.LedScreen.Datas;
+
+public interface ILedScreenDataUploadAppService : IApplicationService;

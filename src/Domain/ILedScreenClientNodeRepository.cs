@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.LedScreen.Infos;
+
+public interface ILedScreenClientNodeRepository : IRepository<LedScreenClientNode, Guid>;

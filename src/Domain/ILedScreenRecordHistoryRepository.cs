@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.LedScreen.Records;
+
+public interface ILedScreenRecordHistoryRepository : IRepository<LedScreenRecordHistory, Guid>;

@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.LedScreen;
+
+public class LedScreenDomainModule : AbpModule;

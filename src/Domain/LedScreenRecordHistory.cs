@@ -1,0 +1,6 @@
+namespace Zalvotia.Ics.LedScreen.Records;
+
+public class LedScreenRecordHistory : CreationAuditedAggregateRoot<Guid>
+{
+    public Guid NodeId { get; set; }
+}

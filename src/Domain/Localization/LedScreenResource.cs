@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.LedScreen.Localization;
+
+public class LedScreenResource;

@@ -1,0 +1,4 @@
+namespace Zalvotia.Ics.LedScreen.EntityFrameworkCore;
+
+[DependsOn(typeof(LedScreenDomainModule))]
+public class LedScreenEntityFrameworkCoreModule : AbpModule;

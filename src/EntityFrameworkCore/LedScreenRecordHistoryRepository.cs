@@ -1,0 +1,4 @@
+namespace Zalvotia.Ics.LedScreen.EntityFrameworkCore;
+
+public class LedScreenRecordHistoryRepository(LedScreenDbContext dbContext)
+    : EfCoreRepository<LedScreenDbContext, LedScreenRecordHistory, Guid>(dbContext), ILedScreenRecordHistoryRepository;
