@@ -16,8 +16,7 @@ public abstract class ApplicationService : IApplicationService, ITransientDepend
     protected Type ObjectMapperContext { get; set; }
 }
 
-public abstract class ReadOnlyAppService<TEntity, TEntityDto, TKey, TGetListInput>(IRepository<TEntity, TKey> repository)
-    : ApplicationService
+public abstract class ReadOnlyAppService<TEntity, TEntityDto, TKey, TGetListInput>(IRepository<TEntity, TKey> repository) : ApplicationService
 {
     protected IRepository<TEntity, TKey> Repository => repository;
     protected IRepository<TEntity, TKey> ReadOnlyRepository => repository;
