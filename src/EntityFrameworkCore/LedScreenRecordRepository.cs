@@ -15,9 +15,8 @@ public class LedScreenRecordRepository(LedScreenDbContext dbContext, IDistribute
 
     public override async Task<LedScreenRecord> InsertAsync(LedScreenRecord entity)
     {
-        var entry = DbContext.Add(entity);
-        await entry.Reference(x => x.Node).LoadAsync();
+        await DbContext.Entry(await base.InsertAsync(entity)).Reference(x => x.Node).LoadAsync();
         await DbContext.Entry(entity.Node).Reference(x => x.Client).LoadAsync();
-        return await base.InsertAsync(entity);
+        return entity;
     }
 }
