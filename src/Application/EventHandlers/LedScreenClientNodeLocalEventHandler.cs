@@ -32,7 +32,7 @@ public class LedScreenClientNodeLocalEventHandler : ILocalEventHandler<EntityCha
                 NodeId = entity.Id
             };
             record = ObjectMapper.Map<CreateLedScreenRecordDto, LedScreenRecord>(dto);
-            record = await _recordRepository.InsertAsync(record);
+            await _recordRepository.InsertAsync(record);
         }
     }
 }
